@@ -10,7 +10,7 @@ namespace ePrint
     internal class ClientApi
     {
         private RestClient restClient;
-        public static readonly string ENDPOINT = "https://print.shop.example/";
+        public static readonly string ENDPOINT = Properties.Settings.Default.endpoint;
 
         public ClientApi()
         {
