@@ -41,16 +41,15 @@ namespace ePrint
         {
             try
             {
-                // Any failure, including a non-success status turned into FileNotFoundException
-                // below, ends in the empty catch, so callers get null instead of an exception.
+                // A non-success status is turned into FileNotFoundException below.
                 HttpResponseMessage respond = await this.restClient.GetAsync("document/" + uuid);
                 if (respond.IsSuccessStatusCode)
                 {
                     // GetTempFileName already creates an empty file; File.Create below truncates
                     // and reuses it, and the file stays on disk after returning.
                     String pathTMPfile = Path.GetTempFileName();
-                    Stream streamHttp = await respond.Content.ReadAsStreamAsync();
-                    FileStream streamTmpFile = File.Create(pathTMPfile);
+                    using Stream streamHttp = await respond.Content.ReadAsStreamAsync();
+                    using FileStream streamTmpFile = File.Create(pathTMPfile);
                     streamHttp.Seek(0, SeekOrigin.Begin);
                     streamHttp.CopyTo(streamTmpFile);
                     streamHttp.Close();
@@ -64,10 +63,8 @@ namespace ePrint
             }
             catch (Exception)
             {
-
+                throw;
             }
-
-            return null;
         }
         public async Task<JObject> Get_Message()
         {

@@ -19,7 +19,7 @@ run message
 run file d1
 cmp -s "$out" $HOME/docs/d1; ok file
 run file nothing
-[ "$code$out" = 0 ]; ok 'unknown file'
+[ "$code $out" = "1 Unable to find the specified file." ]; ok 'unknown file'
 run key wrong
 run message
 [ "$code $out" = '1 Wystąpił problem z z połączeniem z serwisem API' ]; ok 'refused key, message'
