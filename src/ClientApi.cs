@@ -39,31 +39,24 @@ namespace ePrint
         }
         public async Task<String> Get_file(String uuid)
         {
-            try
+            // A non-success status is turned into FileNotFoundException below.
+            HttpResponseMessage respond = await this.restClient.GetAsync("document/" + uuid);
+            if (respond.IsSuccessStatusCode)
             {
-                // A non-success status is turned into FileNotFoundException below.
-                HttpResponseMessage respond = await this.restClient.GetAsync("document/" + uuid);
-                if (respond.IsSuccessStatusCode)
-                {
-                    // GetTempFileName already creates an empty file; File.Create below truncates
-                    // and reuses it, and the file stays on disk after returning.
-                    String pathTMPfile = Path.GetTempFileName();
-                    using Stream streamHttp = await respond.Content.ReadAsStreamAsync();
-                    using FileStream streamTmpFile = File.Create(pathTMPfile);
-                    streamHttp.Seek(0, SeekOrigin.Begin);
-                    streamHttp.CopyTo(streamTmpFile);
-                    streamHttp.Close();
-                    streamTmpFile.Close();
-                    return pathTMPfile;
-                }
-                else
-                {
-                    throw new FileNotFoundException();
-                }
+                // GetTempFileName already creates an empty file; File.Create below truncates
+                // and reuses it, and the file stays on disk after returning.
+                String pathTMPfile = Path.GetTempFileName();
+                using Stream streamHttp = await respond.Content.ReadAsStreamAsync();
+                using FileStream streamTmpFile = File.Create(pathTMPfile);
+                streamHttp.Seek(0, SeekOrigin.Begin);
+                streamHttp.CopyTo(streamTmpFile);
+                streamHttp.Close();
+                streamTmpFile.Close();
+                return pathTMPfile;
             }
-            catch (Exception)
+            else
             {
-                throw;
+                throw new FileNotFoundException();
             }
         }
         public async Task<JObject> Get_Message()
